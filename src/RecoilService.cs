@@ -1,0 +1,10 @@
+/*
+ * The program's recoil service.
+ */
+using RecoilMaster.Services.Interfaces;
+
+namespace RecoilMaster.Services;
+
+public class RecoilService : IRecoilService
+{
+}

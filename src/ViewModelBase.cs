@@ -1,0 +1,10 @@
+/*
+ * The base of the program's view models.
+ */
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace RecoilMaster.ViewModels.Base;
+
+public abstract class ViewModelBase : ObservableObject
+{
+}
