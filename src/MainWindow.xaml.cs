@@ -40,7 +40,6 @@ public partial class MainWindow : Window
     {
         _viewModel.ClearPatternCommand.Execute(null);
         WeaponList.SelectedItem = null;
-        PatternCanvas.Children.Clear();
     }
 
     private void Redraw()

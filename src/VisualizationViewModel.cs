@@ -62,6 +62,7 @@ public partial class VisualizationViewModel : ViewModelBase
     {
         SelectedWeaponName = "";
         PatternPoints = null;
+        RedrawRequested?.Invoke();
     }
 
     private void RebuildPoints()

@@ -1,5 +1,5 @@
 /*
- * Tests the visualization view model over a weapon whose pattern has a step past its length.
+ * Tests the visualization view model over a weapon with a step past its length.
  */
 using System.IO;
 using System.Linq;
@@ -40,6 +40,7 @@ public class VisualizationViewModelTests
     {
         _viewModel.LoadPatternCommand.Execute("ak");
         _viewModel.ClearPatternCommand.Execute(null);
+        Assert.Equal(2, _redraws);
         Assert.Equal("", _viewModel.SelectedWeaponName);
         Assert.Null(_viewModel.PatternPoints);
     }
